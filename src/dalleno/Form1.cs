@@ -8,6 +8,8 @@ namespace dalleno {
     using System.Runtime.InteropServices;
     using System.Threading;
     using System.Windows.Forms;
+    using IniParser;
+    using IniParser.Model;
 
     public partial class Form1 : Form {
         private Button button1;
@@ -115,13 +117,9 @@ namespace dalleno {
             } else {
                 ledColourCbox.Enabled = btnEnabled;
             }
-            // This check runs after the colour check and can switch ledColourCbox off again. The
-            // colour box therefore ends up enabled only when bits 1 and 4 are both set and
-            // btnEnabled is true. Moving this block changes that result.
             if ((prev_options_fitted & 4) == 0) {
                 buzzerCbox.Enabled = false;
                 buzzerPeriodCbox.Enabled = false;
-                ledColourCbox.Enabled = false;
             } else {
                 buzzerCbox.Enabled = btnEnabled;
                 buzzerPeriodCbox.Enabled = btnEnabled;
@@ -137,6 +135,203 @@ namespace dalleno {
         }
 
         private void button4_Click(object sender, EventArgs e) {
+        }
+
+        /// <summary>
+        /// Scan For Device reads the encoder on this thread, so the window stays usable meanwhile.
+        /// </summary>
+        private Thread scanThread;
+
+        /// <summary>
+        /// The configuration file's keys for the five setting indices, in setting-number order.
+        /// </summary>
+        private static readonly string[] configKeys = { "KeypadType", "LedBrightness", "LedColour", "Buzzer", "BuzzerPeriod" };
+
+        private void Form1_Load(object sender, EventArgs e) {
+            button11_Click(sender, e);
+        }
+
+        private void button11_Click(object sender, EventArgs e) {
+            richTextBox1.Text = "Scanning for the USB Encoder..";
+            scanThread = new Thread(() => {
+                Module1.OpenEncoder();
+                ShowDeviceStatus();
+            });
+            scanThread.IsBackground = true;
+            scanThread.Start();
+        }
+
+        /// <summary>
+        /// Reads the encoder's status into firmwareVersion, the prev_* fields and keyCodeArray.
+        /// Returns 0, or 1 when the encoder does not answer, leaving them as they were.
+        /// </summary>
+        public int GetDeviceStatusMessage() {
+            string version;
+            int options;
+            int[] settings = new int[5];
+            if (!Module1.GetStatus(out version, out options, settings, keyCodeArray)) {
+                return 1;
+            }
+            firmwareVersion = version;
+            prev_options_fitted = options;
+            prev_keypadType_index = settings[Module1.KeypadType];
+            prev_ledBrightness_index = settings[Module1.LedBrightness];
+            prev_ledColour_index = settings[Module1.LedColour];
+            prev_buzzer_index = settings[Module1.Buzzer];
+            prev_buzzerPeriod_index = settings[Module1.BuzzerPeriod];
+            return 0;
+        }
+
+        /// <summary>
+        /// Reads the status and shows it in the combo boxes and richTextBox1, from any thread, and
+        /// enables the controls only when the encoder answered.
+        /// </summary>
+        private void ShowDeviceStatus() {
+            bool found = GetDeviceStatusMessage() == 0;
+            if (found) {
+                AddComboText(this, keypadTypeCbox, 2, prev_keypadType_index, null);
+                AddComboText(this, ledBrightnessCbox, 2, prev_ledBrightness_index, null);
+                AddComboText(this, ledColourCbox, 2, prev_ledColour_index, null);
+                AddComboText(this, buzzerCbox, 2, prev_buzzer_index, null);
+                AddComboText(this, buzzerPeriodCbox, 2, prev_buzzerPeriod_index, null);
+            }
+            Invoke((MethodInvoker)delegate {
+                richTextBox1.Text = found ? "USB Encoder found" + Environment.NewLine + "Firmware version " + firmwareVersion : "No USB Encoder found - connect it and Scan For Device";
+                EnableDisableFunctionButtons(found);
+            });
+        }
+
+        /// <summary>
+        /// Sends the index chosen in box to the encoder at once. Returns the index that now holds:
+        /// the new one, or previous, put back in the box, when the encoder does not take it.
+        /// </summary>
+        private int CommitSetting(ComboBox box, int setting, int previous) {
+            if (Module1.SetSetting(setting, box.SelectedIndex)) {
+                return box.SelectedIndex;
+            }
+            MessageBox.Show("Unable to change the setting - no USB Encoder answered.." + Environment.NewLine, "USB Encoder Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            box.SelectedIndex = previous;
+            return previous;
+        }
+
+        private void keypadTypeCbox_SelectionChangeCommitted(object sender, EventArgs e) {
+            prev_keypadType_index = CommitSetting(keypadTypeCbox, Module1.KeypadType, prev_keypadType_index);
+        }
+
+        private void ledBrightnessCbox_SelectionChangeCommitted(object sender, EventArgs e) {
+            prev_ledBrightness_index = CommitSetting(ledBrightnessCbox, Module1.LedBrightness, prev_ledBrightness_index);
+        }
+
+        private void ledColourCbox_SelectionChangeCommitted(object sender, EventArgs e) {
+            prev_ledColour_index = CommitSetting(ledColourCbox, Module1.LedColour, prev_ledColour_index);
+        }
+
+        private void buzzerCbox_SelectionChangeCommitted(object sender, EventArgs e) {
+            prev_buzzer_index = CommitSetting(buzzerCbox, Module1.Buzzer, prev_buzzer_index);
+        }
+
+        private void buzzerPeriodCbox_SelectionChangeCommitted(object sender, EventArgs e) {
+            prev_buzzerPeriod_index = CommitSetting(buzzerPeriodCbox, Module1.BuzzerPeriod, prev_buzzerPeriod_index);
+        }
+
+        private void button8_Click(object sender, EventArgs e) {
+            richTextBox1.Text = Module1.SaveSettings() ? "Changes saved in the USB Encoder" : "Unable to save the changes - no USB Encoder answered";
+        }
+
+        private void button9_Click(object sender, EventArgs e) {
+            Module1.RestoreFactorySettings();
+            ShowDeviceStatus();
+        }
+
+        /// <summary>
+        /// Sends the configuration file's settings and key table to the encoder: the imported file
+        /// (configArray holds its folder and name), else USBUtilityCfg.ini beside the program.
+        /// </summary>
+        private void button3_Click(object sender, EventArgs e) {
+            string path = Path.Combine(configArray[0] ?? AppDomain.CurrentDomain.BaseDirectory, configArray[1] ?? "USBUtilityCfg.ini");
+            if (!File.Exists(path)) {
+                richTextBox1.Text = "Configuration file not found: " + path;
+                return;
+            }
+            KeyDataCollection config = new FileIniDataParser().ReadFile(path)["Settings"];
+            Module1.WriteSettings(Array.ConvertAll(configKeys, key => Convert.ToInt32(config[key])), Array.ConvertAll(config["KeyTable"].Split(' '), code => Convert.ToByte(code, 16)));
+            ShowDeviceStatus();
+        }
+
+        /// <summary>
+        /// File &gt; Import Cfg File.
+        /// </summary>
+        private void aboutStormUSBEncoderConfiguratorToolStripMenuItem_Click(object sender, EventArgs e) {
+            if (openFileDialogBrowse.ShowDialog() == DialogResult.OK) {
+                ImportConfigFile(openFileDialogBrowse.FileName);
+            }
+        }
+
+        internal void ImportConfigFile(string path) {
+            configArray[0] = Path.GetDirectoryName(path);
+            configArray[1] = Path.GetFileName(path);
+            button3_Click(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// File &gt; Export Cfg File.
+        /// </summary>
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e) {
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK) {
+                ExportConfigFile(folderBrowserDialog1.SelectedPath);
+            }
+        }
+
+        /// <summary>
+        /// Writes USBUtilityCfg.ini with the encoder's current settings and key table into folder.
+        /// </summary>
+        internal void ExportConfigFile(string folder) {
+            if (GetDeviceStatusMessage() != 0) {
+                richTextBox1.Text = "Unable to export - no USB Encoder answered";
+                return;
+            }
+            IniData data = new IniData();
+            int[] settings = { prev_keypadType_index, prev_ledBrightness_index, prev_ledColour_index, prev_buzzer_index, prev_buzzerPeriod_index };
+            for (int i = 0; i < settings.Length; i++) {
+                data["Settings"][configKeys[i]] = settings[i].ToString();
+            }
+            data["Settings"]["KeyTable"] = BitConverter.ToString(keyCodeArray).Replace("-", " ");
+            string path = Path.Combine(folder, "USBUtilityCfg.ini");
+            new FileIniDataParser().WriteFile(path, data);
+            richTextBox1.Text = "Configuration exported to " + path;
+        }
+
+        /// <summary>
+        /// Writes the editors' codes back into keyCodeArray as (modifier, key) pairs, undoing the
+        /// shift that button1_Click applies, and sends the table to the encoder.
+        /// </summary>
+        public static bool ApplyKeyCodes(int[] modifiers, int[] keys) {
+            for (int n = 0; n < keys.Length; n++) {
+                keyCodeArray[2 * n] = (byte)(modifiers[n] == 0 ? 0 : 0xdf + modifiers[n]);
+                keyCodeArray[2 * n + 1] = (byte)keys[n];
+            }
+            return Module1.SetKeyTable(keyCodeArray);
+        }
+
+        /// <summary>
+        /// Update Encoder Firmware: the product choice, then the upgrade window with the current
+        /// settings, which it writes back to the encoder after programming.
+        /// </summary>
+        private void btnLoadFirmware_MouseClick(object sender, MouseEventArgs e) {
+            int product = selectProduct.get_selected_product();
+            if (product == 2) {
+                return;
+            }
+            firmware_upgrade upgrade = new firmware_upgrade();
+            upgrade.selectProduct(product);
+            upgrade.keypadType = prev_keypadType_index;
+            upgrade.ledBrightness = prev_ledBrightness_index;
+            upgrade.ledColour = prev_ledColour_index;
+            upgrade.buzzer = prev_buzzer_index;
+            upgrade.buzzerPeriod = prev_buzzerPeriod_index;
+            upgrade.options = prev_options_fitted;
+            keyCodeArray.CopyTo(firmware_upgrade.keyCodeArray, 0);
+            upgrade.ShowDialog(this);
         }
 
         private void button1_Click(object sender, EventArgs e) {
@@ -175,10 +370,10 @@ namespace dalleno {
                             layout4.currentM1Code = modifier1;
                             byte key1 = keyCodeArray[1];
                             layout4.currentK1Code = key1;
-                            // Key values 0 to 14 get an extra "0" so that, for example, 10 shows
+                            // Key values 0 to 15 get an extra "0" so that, for example, 10 shows
                             // as "0x0A" rather than "0xA". Larger values such as 0x2C show as
                             // "0x2C".
-                            if (key1 < 15)
+                            if (key1 < 16)
                             {
                                 layout4.key1Btn.Text = "0x0" + Convert.ToString(key1, 0x10).ToUpper();
                             }
@@ -194,7 +389,7 @@ namespace dalleno {
                             layout4.currentM2Code = modifier2;
                             byte key2 = keyCodeArray[3];
                             layout4.currentK2Code = key2;
-                            if (key2 < 15)
+                            if (key2 < 16)
                             {
                                 layout4.key2Btn.Text = "0x0" + Convert.ToString(key2, 0x10).ToUpper();
                             }
@@ -210,7 +405,7 @@ namespace dalleno {
                             layout4.currentM3Code = modifier3;
                             byte key3 = keyCodeArray[5];
                             layout4.currentK3Code = key3;
-                            if (key3 < 15)
+                            if (key3 < 16)
                             {
                                 layout4.key3Btn.Text = "0x0" + Convert.ToString(key3, 0x10).ToUpper();
                             }
@@ -226,7 +421,7 @@ namespace dalleno {
                             layout4.currentM4Code = modifier4;
                             byte key4 = keyCodeArray[7];
                             layout4.currentK4Code = key4;
-                            if (key4 < 15)
+                            if (key4 < 16)
                             {
                                 layout4.key4Btn.Text = "0x0" + Convert.ToString(key4, 0x10).ToUpper();
                             }
@@ -254,7 +449,7 @@ namespace dalleno {
                             layout12.currentM1Code = modifier1;
                             byte key1 = keyCodeArray[1];
                             layout12.currentK1Code = key1;
-                            if (key1 < 15)
+                            if (key1 < 16)
                             {
                                 layout12.key1Btn.Text = "0x0" + Convert.ToString(key1, 0x10).ToUpper();
                             }
@@ -270,7 +465,7 @@ namespace dalleno {
                             layout12.currentM2Code = modifier2;
                             byte key2 = keyCodeArray[3];
                             layout12.currentK2Code = key2;
-                            if (key2 < 15)
+                            if (key2 < 16)
                             {
                                 layout12.key2Btn.Text = "0x0" + Convert.ToString(key2, 0x10).ToUpper();
                             }
@@ -286,7 +481,7 @@ namespace dalleno {
                             layout12.currentM3Code = modifier3;
                             byte key3 = keyCodeArray[5];
                             layout12.currentK3Code = key3;
-                            if (key3 < 15)
+                            if (key3 < 16)
                             {
                                 layout12.key3Btn.Text = "0x0" + Convert.ToString(key3, 0x10).ToUpper();
                             }
@@ -302,7 +497,7 @@ namespace dalleno {
                             layout12.currentM4Code = modifier4;
                             byte key4 = keyCodeArray[7];
                             layout12.currentK4Code = key4;
-                            if (key4 < 15)
+                            if (key4 < 16)
                             {
                                 layout12.key4Btn.Text = "0x0" + Convert.ToString(key4, 0x10).ToUpper();
                             }
@@ -318,7 +513,7 @@ namespace dalleno {
                             layout12.currentM5Code = modifier5;
                             byte key5 = keyCodeArray[9];
                             layout12.currentK5Code = key5;
-                            if (key5 < 15)
+                            if (key5 < 16)
                             {
                                 layout12.key5Btn.Text = "0x0" + Convert.ToString(key5, 0x10).ToUpper();
                             }
@@ -334,7 +529,7 @@ namespace dalleno {
                             layout12.currentM6Code = modifier6;
                             byte key6 = keyCodeArray[11];
                             layout12.currentK6Code = key6;
-                            if (key6 < 15)
+                            if (key6 < 16)
                             {
                                 layout12.key6Btn.Text = "0x0" + Convert.ToString(key6, 0x10).ToUpper();
                             }
@@ -350,7 +545,7 @@ namespace dalleno {
                             layout12.currentM7Code = modifier7;
                             byte key7 = keyCodeArray[13];
                             layout12.currentK7Code = key7;
-                            if (key7 < 15)
+                            if (key7 < 16)
                             {
                                 layout12.key7Btn.Text = "0x0" + Convert.ToString(key7, 0x10).ToUpper();
                             }
@@ -366,7 +561,7 @@ namespace dalleno {
                             layout12.currentM8Code = modifier8;
                             byte key8 = keyCodeArray[15];
                             layout12.currentK8Code = key8;
-                            if (key8 < 15)
+                            if (key8 < 16)
                             {
                                 layout12.key8Btn.Text = "0x0" + Convert.ToString(key8, 0x10).ToUpper();
                             }
@@ -382,7 +577,7 @@ namespace dalleno {
                             layout12.currentM9Code = modifier9;
                             byte key9 = keyCodeArray[17];
                             layout12.currentK9Code = key9;
-                            if (key9 < 15)
+                            if (key9 < 16)
                             {
                                 layout12.key9Btn.Text = "0x0" + Convert.ToString(key9, 0x10).ToUpper();
                             }
@@ -398,7 +593,7 @@ namespace dalleno {
                             layout12.currentM10Code = modifier10;
                             byte key10 = keyCodeArray[19];
                             layout12.currentK10Code = key10;
-                            if (key10 < 15)
+                            if (key10 < 16)
                             {
                                 layout12.key10Btn.Text = "0x0" + Convert.ToString(key10, 0x10).ToUpper();
                             }
@@ -414,7 +609,7 @@ namespace dalleno {
                             layout12.currentM11Code = modifier11;
                             byte key11 = keyCodeArray[21];
                             layout12.currentK11Code = key11;
-                            if (key11 < 15)
+                            if (key11 < 16)
                             {
                                 layout12.key11Btn.Text = "0x0" + Convert.ToString(key11, 0x10).ToUpper();
                             }
@@ -430,7 +625,7 @@ namespace dalleno {
                             layout12.currentM12Code = modifier12;
                             byte key12 = keyCodeArray[0x17];
                             layout12.currentK12Code = key12;
-                            if (key12 < 15)
+                            if (key12 < 16)
                             {
                                 layout12.key12Btn.Text = "0x0" + Convert.ToString(key12, 0x10).ToUpper();
                             }
@@ -456,7 +651,7 @@ namespace dalleno {
                             layout16.currentM1Code = modifier1;
                             byte key1 = keyCodeArray[1];
                             layout16.currentK1Code = key1;
-                            if (key1 < 15)
+                            if (key1 < 16)
                             {
                                 layout16.key1Btn.Text = "0x0" + Convert.ToString(key1, 0x10).ToUpper();
                             }
@@ -472,7 +667,7 @@ namespace dalleno {
                             layout16.currentM2Code = modifier2;
                             byte key2 = keyCodeArray[3];
                             layout16.currentK2Code = key2;
-                            if (key2 < 15)
+                            if (key2 < 16)
                             {
                                 layout16.key2Btn.Text = "0x0" + Convert.ToString(key2, 0x10).ToUpper();
                             }
@@ -488,7 +683,7 @@ namespace dalleno {
                             layout16.currentM3Code = modifier3;
                             byte key3 = keyCodeArray[5];
                             layout16.currentK3Code = key3;
-                            if (key3 < 15)
+                            if (key3 < 16)
                             {
                                 layout16.key3Btn.Text = "0x0" + Convert.ToString(key3, 0x10).ToUpper();
                             }
@@ -504,7 +699,7 @@ namespace dalleno {
                             layout16.currentM4Code = modifier4;
                             byte key4 = keyCodeArray[7];
                             layout16.currentK4Code = key4;
-                            if (key4 < 15)
+                            if (key4 < 16)
                             {
                                 layout16.key4Btn.Text = "0x0" + Convert.ToString(key4, 0x10).ToUpper();
                             }
@@ -520,7 +715,7 @@ namespace dalleno {
                             layout16.currentM5Code = modifier5;
                             byte key5 = keyCodeArray[9];
                             layout16.currentK5Code = key5;
-                            if (key5 < 15)
+                            if (key5 < 16)
                             {
                                 layout16.key5Btn.Text = "0x0" + Convert.ToString(key5, 0x10).ToUpper();
                             }
@@ -536,7 +731,7 @@ namespace dalleno {
                             layout16.currentM6Code = modifier6;
                             byte key6 = keyCodeArray[11];
                             layout16.currentK6Code = key6;
-                            if (key6 < 15)
+                            if (key6 < 16)
                             {
                                 layout16.key6Btn.Text = "0x0" + Convert.ToString(key6, 0x10).ToUpper();
                             }
@@ -552,7 +747,7 @@ namespace dalleno {
                             layout16.currentM7Code = modifier7;
                             byte key7 = keyCodeArray[13];
                             layout16.currentK7Code = key7;
-                            if (key7 < 15)
+                            if (key7 < 16)
                             {
                                 layout16.key7Btn.Text = "0x0" + Convert.ToString(key7, 0x10).ToUpper();
                             }
@@ -568,7 +763,7 @@ namespace dalleno {
                             layout16.currentM8Code = modifier8;
                             byte key8 = keyCodeArray[15];
                             layout16.currentK8Code = key8;
-                            if (key8 < 15)
+                            if (key8 < 16)
                             {
                                 layout16.key8Btn.Text = "0x0" + Convert.ToString(key8, 0x10).ToUpper();
                             }
@@ -584,7 +779,7 @@ namespace dalleno {
                             layout16.currentM9Code = modifier9;
                             byte key9 = keyCodeArray[0x11];
                             layout16.currentK9Code = key9;
-                            if (key9 < 15)
+                            if (key9 < 16)
                             {
                                 layout16.key9Btn.Text = "0x0" + Convert.ToString(key9, 0x10).ToUpper();
                             }
@@ -600,7 +795,7 @@ namespace dalleno {
                             layout16.currentM10Code = modifier10;
                             byte key10 = keyCodeArray[0x13];
                             layout16.currentK10Code = key10;
-                            if (key10 < 15)
+                            if (key10 < 16)
                             {
                                 layout16.key10Btn.Text = "0x0" + Convert.ToString(key10, 0x10).ToUpper();
                             }
@@ -616,7 +811,7 @@ namespace dalleno {
                             layout16.currentM11Code = modifier11;
                             byte key11 = keyCodeArray[0x15];
                             layout16.currentK11Code = key11;
-                            if (key11 < 15)
+                            if (key11 < 16)
                             {
                                 layout16.key11Btn.Text = "0x0" + Convert.ToString(key11, 0x10).ToUpper();
                             }
@@ -632,7 +827,7 @@ namespace dalleno {
                             layout16.currentM12Code = modifier12;
                             byte key12 = keyCodeArray[0x17];
                             layout16.currentK12Code = key12;
-                            if (key12 < 15)
+                            if (key12 < 16)
                             {
                                 layout16.key12Btn.Text = "0x0" + Convert.ToString(key12, 0x10).ToUpper();
                             }
@@ -648,7 +843,7 @@ namespace dalleno {
                             layout16.currentM13Code = modifier13;
                             byte key13 = keyCodeArray[0x19];
                             layout16.currentK13Code = key13;
-                            if (key13 < 15)
+                            if (key13 < 16)
                             {
                                 layout16.key13Btn.Text = "0x0" + Convert.ToString(key13, 0x10).ToUpper();
                             }
@@ -664,7 +859,7 @@ namespace dalleno {
                             layout16.currentM14Code = modifier14;
                             byte key14 = keyCodeArray[0x1B];
                             layout16.currentK14Code = key14;
-                            if (key14 < 15)
+                            if (key14 < 16)
                             {
                                 layout16.key14Btn.Text = "0x0" + Convert.ToString(key14, 0x10).ToUpper();
                             }
@@ -680,7 +875,7 @@ namespace dalleno {
                             layout16.currentM15Code = modifier15;
                             byte key15 = keyCodeArray[0x1D];
                             layout16.currentK15Code = key15;
-                            if (key15 < 15)
+                            if (key15 < 16)
                             {
                                 layout16.key15Btn.Text = "0x0" + Convert.ToString(key15, 0x10).ToUpper();
                             }
@@ -696,7 +891,7 @@ namespace dalleno {
                             layout16.currentM16Code = modifier16;
                             byte key16 = keyCodeArray[0x1F];
                             layout16.currentK16Code = key16;
-                            if (key16 < 15)
+                            if (key16 < 16)
                             {
                                 layout16.key16Btn.Text = "0x0" + Convert.ToString(key16, 0x10).ToUpper();
                             }

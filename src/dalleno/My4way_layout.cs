@@ -250,6 +250,35 @@ namespace dalleno
 			keySelected ^= 8;
 		}
 
+		/// <summary>
+		/// Sends the codes to the encoder through Form1.keyCodeArray. The applied codes become the
+		/// ones that Reset returns to, and Reset turns the keys red again.
+		/// </summary>
+		private void applyBtn_Click(object sender, System.EventArgs e)
+		{
+			if (!Form1.ApplyKeyCodes(new int[] { currentM1Code, currentM2Code, currentM3Code, currentM4Code }, new int[] { currentK1Code, currentK2Code, currentK3Code, currentK4Code })) {
+				MessageBox.Show("Apply - unable to send the code table to the USB Encoder.." + Environment.NewLine, "USB Encoder Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+			originalK1Code = currentK1Code;
+			originalK2Code = currentK2Code;
+			originalK3Code = currentK3Code;
+			originalK4Code = currentK4Code;
+			originalM1Code = currentM1Code;
+			originalM2Code = currentM2Code;
+			originalM3Code = currentM3Code;
+			originalM4Code = currentM4Code;
+			key1Text = key1Btn.Text;
+			key2Text = key2Btn.Text;
+			key3Text = key3Btn.Text;
+			key4Text = key4Btn.Text;
+			modifier1Text = modifierBtn1.Text;
+			modifier2Text = modifierBtn2.Text;
+			modifier3Text = modifierBtn3.Text;
+			modifier4Text = modifierBtn4.Text;
+			resetBtn_Click(sender, e);
+		}
+
 		private void exitBtn_Click(object sender, System.EventArgs e)
 		{
 			Close();

@@ -379,6 +379,80 @@ namespace dalleno
 			this.backgroundWorker1.RunWorkerAsync();
 		}
 
+		private void btnBrowse_Click(object sender, EventArgs e)
+		{
+			if (this.openFileDialogBrowse.ShowDialog() == DialogResult.OK)
+			{
+				this.filenameTextBox.Text = this.openFileDialogBrowse.FileName;
+			}
+		}
+
+		/// <summary>
+		/// Opens the device through the BSL, erases it and programs the TI-TXT file, reporting each
+		/// step; e.Result tells whether it worked and totalProgramTime how long it took, in ms.
+		/// </summary>
+		private unsafe void CustomSelectedFirmware(string fileName, BackgroundWorker worker, DoWorkEventArgs e)
+		{
+			bool programmed = false;
+			firmware_upgrade.startProgramTime = (uint)Environment.TickCount;
+			worker.ReportProgress(5, "Upgrading the " + (firmware_upgrade.selectedProduct == 0 ? "450" : "450i") + " USB Encoder\r\n");
+			fixed (byte* vid = new byte[myVID.Length + 1], pid = new byte[myPID.Length + 1], index = new byte[myDeviceIndex.Length + 1], file = new byte[fileName.Length + 1])
+			{
+				this.StringToChar(firmware_upgrade.myVID, vid);
+				this.StringToChar(firmware_upgrade.myPID, pid);
+				this.StringToChar(firmware_upgrade.myDeviceIndex, index);
+				this.StringToChar(fileName, file);
+				if (Module1.BSL_OpenUSBDevice(vid, pid, index) != 0)
+				{
+					worker.ReportProgress(0, "Unable to open the device\r\n");
+				}
+				else
+				{
+					worker.ReportProgress(20, "Erasing the device\r\n");
+					if (Module1.BSL_MassErase() != 0)
+					{
+						worker.ReportProgress(0, "Unable to erase the device\r\n");
+					}
+					else
+					{
+						worker.ReportProgress(40, "Programming " + fileName + "\r\n");
+						programmed = Module1.BSL_ProgramTXTFile(file) == 0;
+						worker.ReportProgress(programmed ? 90 : 0, programmed ? "Programmed\r\n" : "Unable to program the file\r\n");
+					}
+					Module1.BSL_CloseUSBDevice();
+				}
+			}
+			firmware_upgrade.stopProgramTime = (uint)Environment.TickCount;
+			firmware_upgrade.totalProgramTime = firmware_upgrade.stopProgramTime - firmware_upgrade.startProgramTime;
+			e.Result = programmed;
+		}
+
+		/// <summary>
+		/// Programming leaves the encoder at its factory settings, so after a success the settings
+		/// that Form1 handed over are written back to it and saved.
+		/// </summary>
+		private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			if (e.Error == null && (bool)e.Result)
+			{
+				this.progressBar.Value = this.progressBar.Maximum;
+				this.statusBox.AppendText("Firmware upgrade successful, in " + firmware_upgrade.totalProgramTime + " ms\r\n");
+				int[] settings = { this.keypadType, this.ledBrightness, this.ledColour, this.buzzer, this.buzzerPeriod };
+				bool restored = Module1.OpenEncoder() && Module1.WriteSettings(settings, firmware_upgrade.keyCodeArray) && Module1.SaveSettings();
+				this.statusBox.AppendText(restored ? "Encoder settings restored\r\n" : "Unable to restore the encoder settings\r\n");
+			}
+			else
+			{
+				this.statusBox.AppendText("Firmware upgrade failed\r\n");
+			}
+			this.btnUpgrade.Enabled = true;
+			if (firmware_upgrade.scanDeviceAgain && !this.backgroundWorkerCheckDevice.IsBusy)
+			{
+				firmware_upgrade.scanDeviceAgain = false;
+				this.backgroundWorkerCheckDevice.RunWorkerAsync();
+			}
+		}
+
 		private void btnClose_MouseClick(object sender, MouseEventArgs e)
 		{
 			this.Close();

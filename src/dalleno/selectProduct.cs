@@ -155,8 +155,8 @@ namespace dalleno
 
 		private void checkBox450_CheckedChanged(object sender, EventArgs e)
 		{
-			// The OK state follows whichever box changed last, regardless of the other box.
-			bool @checked = this.checkBox450.Checked;
+			// OK is enabled while either box is ticked.
+			bool @checked = this.checkBox450.Checked || this.checkBox450i.Checked;
 			checked
 			{
 				if (@checked)
@@ -172,7 +172,7 @@ namespace dalleno
 
 		private void checkBox450i_CheckedChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.checkBox450i.Checked;
+			bool @checked = this.checkBox450.Checked || this.checkBox450i.Checked;
 			checked
 			{
 				if (@checked)

@@ -147,8 +147,12 @@ namespace dalleno {
         /// </summary>
         private static readonly string[] configKeys = { "KeypadType", "LedBrightness", "LedColour", "Buzzer", "BuzzerPeriod" };
 
+        /// <summary>
+        /// Posted, so that the scan starts once loading is over: from inside Load, Mono's Invoke
+        /// does not reach this window from another thread.
+        /// </summary>
         private void Form1_Load(object sender, EventArgs e) {
-            button11_Click(sender, e);
+            BeginInvoke(new EventHandler(button11_Click), sender, e);
         }
 
         private void button11_Click(object sender, EventArgs e) {

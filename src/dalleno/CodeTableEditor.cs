@@ -149,15 +149,12 @@ namespace dalleno
 		{
 			selectCodeCbox.Visible = false;
 			selectModifierCbox.Visible = false;
-			originalKCodes = (int[])currentKCodes.Clone();
-			originalMCodes = (int[])currentMCodes.Clone();
 			for (int n = 0; n < keyBtns.Length; n++)
 			{
 				// Each modifier code must be 0..8, because it indexes the nine modifier names.
 				modifierBtns[n].Text = selectModifierCbox.Items[currentMCodes[n]].ToString();
 			}
-			keyTexts = keyBtns.Select(b => b.Text).ToArray();
-			modifierTexts = modifierBtns.Select(b => b.Text).ToArray();
+			Snapshot();
 			currentMBColour = modifierBtns[0].BackColor;
 			modSelected = 0;
 			keySelected = 0;
@@ -252,11 +249,19 @@ namespace dalleno
 				MessageBox.Show("Apply - unable to send the code table to the USB Encoder.." + Environment.NewLine, "USB Encoder Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
+			Snapshot();
+			resetBtn_Click(sender, e);
+		}
+
+		/// <summary>
+		/// Takes the current codes and texts as the ones that Reset returns to.
+		/// </summary>
+		private void Snapshot()
+		{
 			originalKCodes = (int[])currentKCodes.Clone();
 			originalMCodes = (int[])currentMCodes.Clone();
 			keyTexts = keyBtns.Select(b => b.Text).ToArray();
 			modifierTexts = modifierBtns.Select(b => b.Text).ToArray();
-			resetBtn_Click(sender, e);
 		}
 
 		private void exitBtn_Click(object sender, EventArgs e)

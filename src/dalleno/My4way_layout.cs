@@ -133,6 +133,29 @@ namespace dalleno
 			selectCodeCbox.Visible = false;
 			selectModifierCbox.Visible = false;
 
+			// Each modifier code must be 0..8 because it indexes the nine modifier entries. Any
+			// other value makes the indexer throw.
+			modifierBtn1.Text = selectModifierCbox.Items[currentM1Code].ToString();
+			modifierBtn2.Text = selectModifierCbox.Items[currentM2Code].ToString();
+			modifierBtn3.Text = selectModifierCbox.Items[currentM3Code].ToString();
+			modifierBtn4.Text = selectModifierCbox.Items[currentM4Code].ToString();
+
+			Snapshot();
+
+			// The default modifier colour is kept so that deselecting and Reset restore it rather
+			// than a fixed colour.
+			currentMBColour = modifierBtn1.BackColor;
+
+
+			modSelected = 0;
+			keySelected = 0;
+		}
+
+		/// <summary>
+		/// Takes the current codes and texts as the ones that Reset returns to.
+		/// </summary>
+		private void Snapshot()
+		{
 			//various original values set for buttons
 			originalM1Code = currentM1Code;
 			originalM2Code = currentM2Code;
@@ -149,25 +172,10 @@ namespace dalleno
 			key3Text = key3Btn.Text;
 			key4Text = key4Btn.Text;
 
-			// Each modifier code must be 0..8 because it indexes the nine modifier entries. Any
-			// other value makes the indexer throw.
-			modifierBtn1.Text = selectModifierCbox.Items[currentM1Code].ToString();
-			modifierBtn2.Text = selectModifierCbox.Items[currentM2Code].ToString();
-			modifierBtn3.Text = selectModifierCbox.Items[currentM3Code].ToString();
-			modifierBtn4.Text = selectModifierCbox.Items[currentM4Code].ToString();
-
 			modifier1Text = modifierBtn1.Text;
 			modifier2Text = modifierBtn2.Text;
 			modifier3Text = modifierBtn3.Text;
 			modifier4Text = modifierBtn4.Text;
-
-			// The default modifier colour is kept so that deselecting and Reset restore it rather
-			// than a fixed colour.
-			currentMBColour = modifierBtn1.BackColor;
-
-
-			modSelected = 0;
-			keySelected = 0;
 		}
 
 		/// <summary>
@@ -260,22 +268,7 @@ namespace dalleno
 				MessageBox.Show("Apply - unable to send the code table to the USB Encoder.." + Environment.NewLine, "USB Encoder Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			originalK1Code = currentK1Code;
-			originalK2Code = currentK2Code;
-			originalK3Code = currentK3Code;
-			originalK4Code = currentK4Code;
-			originalM1Code = currentM1Code;
-			originalM2Code = currentM2Code;
-			originalM3Code = currentM3Code;
-			originalM4Code = currentM4Code;
-			key1Text = key1Btn.Text;
-			key2Text = key2Btn.Text;
-			key3Text = key3Btn.Text;
-			key4Text = key4Btn.Text;
-			modifier1Text = modifierBtn1.Text;
-			modifier2Text = modifierBtn2.Text;
-			modifier3Text = modifierBtn3.Text;
-			modifier4Text = modifierBtn4.Text;
+			Snapshot();
 			resetBtn_Click(sender, e);
 		}
 

@@ -396,7 +396,7 @@ namespace dalleno
 			bool programmed = false;
 			firmware_upgrade.startProgramTime = (uint)Environment.TickCount;
 			worker.ReportProgress(5, "Upgrading the " + (firmware_upgrade.selectedProduct == 0 ? "450" : "450i") + " USB Encoder\r\n");
-			fixed (byte* vid = new byte[myVID.Length + 1], pid = new byte[myPID.Length + 1], index = new byte[myDeviceIndex.Length + 1], file = new byte[fileName.Length + 1])
+			fixed (byte* vid = new byte[firmware_upgrade.myVID.Length + 1], pid = new byte[firmware_upgrade.myPID.Length + 1], index = new byte[firmware_upgrade.myDeviceIndex.Length + 1], file = new byte[fileName.Length + 1])
 			{
 				this.StringToChar(firmware_upgrade.myVID, vid);
 				this.StringToChar(firmware_upgrade.myPID, pid);

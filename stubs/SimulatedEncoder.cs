@@ -61,19 +61,23 @@ internal static class SimulatedEncoder
 			foreach (string line in File.ReadAllLines(FilePath))
 			{
 				string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-				byte[] values = words.Skip(1).Select(w => Convert.ToByte(w, 16)).ToArray();
 				switch (words.Length == 0 ? "" : words[0])
 				{
-					case "version": version = values; break;
-					case "options": options = values[0]; break;
-					case "settings": savedSettings = values; break;
-					case "keytable": savedKeyTable = values; break;
+					case "version": version = Bytes(words); break;
+					case "options": options = Bytes(words)[0]; break;
+					case "settings": savedSettings = Bytes(words); break;
+					case "keytable": savedKeyTable = Bytes(words); break;
 					case "firmware": firmware[Convert.ToInt32(words[1], 16)] = Convert.ToByte(words[2], 16); break;
 				}
 			}
 		}
 		settings = (byte[])savedSettings.Clone();
 		keyTable = (byte[])savedKeyTable.Clone();
+	}
+
+	private static byte[] Bytes(string[] words)
+	{
+		return words.Skip(1).Select(w => Convert.ToByte(w, 16)).ToArray();
 	}
 
 	private static void Store()

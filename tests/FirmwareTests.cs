@@ -38,10 +38,15 @@ public class FirmwareTests : EncoderTest
 			Assert.Contains("Firmware upgrade successful", status);
 			Assert.Contains("firmware 4402 03", File.ReadAllText(Path.Combine(folder, "encoder.txt")));
 			Assert.Contains("firmware FFFF 44", File.ReadAllText(Path.Combine(folder, "encoder.txt")));
+			Assert.Equal(100, Get<ProgressBar>(window, "progressBar").Value);
+			// The settings came back and were saved: the encoder, plugged in anew, has them.
+			string again = Path.Combine(folder, "again.txt");
+			File.Copy(Path.Combine(folder, "encoder.txt"), again);
+			UseEncoderFile(again);
+			Assert.True(Module1.OpenEncoder());
 			byte[] keyTable = new byte[32];
 			Assert.Equal(new[] { 8, 9, 0, 0, 3 }, EncoderSettings(keyTable));
 			Assert.Equal(firmware_upgrade.keyCodeArray, keyTable);
-			Assert.Equal(100, Get<ProgressBar>(window, "progressBar").Value);
 		});
 	}
 

@@ -127,14 +127,17 @@ namespace dalleno
 		}
 
 		/// <summary>
-		/// Cancel or closing the dialog also returns 2, the same as nothing checked.
+		/// Cancel or closing the dialog also returns 2, the same as nothing checked. The dialog is
+		/// disposed on return, because ShowDialog leaves that to the caller.
 		/// </summary>
 		public static int get_selected_product()
 		{
-			selectProduct dialog = new selectProduct();
-			if (dialog.ShowDialog() == DialogResult.OK)
+			using (selectProduct dialog = new selectProduct())
 			{
-				return dialog.GetResult();
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					return dialog.GetResult();
+				}
 			}
 			return 2;
 		}

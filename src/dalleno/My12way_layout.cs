@@ -4,11 +4,15 @@ namespace dalleno
 {
 	/// <summary>
 	/// The 12-way code table editor. Form1 sets the texts of its key buttons and its current codes
-	/// before it shows it.
+	/// before it shows it. The 16-way editor is this one with four more keys.
 	/// </summary>
 	public class My12way_layout : CodeTableEditor
 	{
-		public My12way_layout() : base(12, 3)
+		public My12way_layout() : this(12, 3)
+		{
+		}
+
+		protected My12way_layout(int keys, int columns) : base(keys, columns)
 		{
 		}
 

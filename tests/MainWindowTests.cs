@@ -184,7 +184,7 @@ public class MainWindowTests : EncoderTest
 		OnUiThread(() =>
 		{
 			Form1 form = StartProgram();
-			Call(form, "aboutStormUSBEncoderConfiguratorToolStripMenuItem1_Click");
+			Call(form, "aboutStormUSBEncoderConfiguratorToolStripMenuItem_Click");
 			about window = Application.OpenForms.OfType<about>().Single();
 			Assert.Equal("USB Encoder Configuration Utility", Get<Label>(window, "labelProduct").Text);
 			Assert.Equal("Version " + typeof(Form1).Assembly.GetName().Version, Get<Label>(window, "labelVersion").Text);

@@ -44,11 +44,11 @@ namespace dalleno {
         private Button button3;
         private Button button8;
         private Button button9;
+        private ToolStripMenuItem exportCfgFileToolStripMenuItem;
         private ToolStripMenuItem exitToolStripMenuItem;
-        private ToolStripMenuItem exitToolStripMenuItem1;
         public string firmwareVersion;
+        private ToolStripMenuItem fileToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem;
-        private ToolStripMenuItem helpToolStripMenuItem1;
 
         /// <summary>
         /// base.Dispose sits in finally so that the base form still releases its resources if
@@ -265,7 +265,7 @@ namespace dalleno {
         /// <summary>
         /// File &gt; Import Cfg File.
         /// </summary>
-        private void aboutStormUSBEncoderConfiguratorToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void importCfgFileToolStripMenuItem_Click(object sender, EventArgs e) {
             if (openFileDialogBrowse.ShowDialog() == DialogResult.OK) {
                 ImportConfigFile(openFileDialogBrowse.FileName);
             }
@@ -280,7 +280,7 @@ namespace dalleno {
         /// <summary>
         /// File &gt; Export Cfg File.
         /// </summary>
-        private void exitToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void exportCfgFileToolStripMenuItem_Click(object sender, EventArgs e) {
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK) {
                 ExportConfigFile(folderBrowserDialog1.SelectedPath);
             }
@@ -999,12 +999,12 @@ namespace dalleno {
             this.button3 = new System.Windows.Forms.Button();
             this.btnLoadFirmware = new System.Windows.Forms.Button();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importCfgFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportCfgFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutStormUSBEncoderConfiguratorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.exitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.richTextBox1 = new System.Windows.Forms.RichTextBox();
             this.openFileDialogBrowse = new System.Windows.Forms.OpenFileDialog();
@@ -1249,8 +1249,8 @@ namespace dalleno {
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.helpToolStripMenuItem,
-            this.helpToolStripMenuItem1});
+            this.fileToolStripMenuItem,
+            this.helpToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Padding = new System.Windows.Forms.Padding(4, 2, 0, 2);
@@ -1258,51 +1258,51 @@ namespace dalleno {
             this.menuStrip1.TabIndex = 27;
             this.menuStrip1.Text = "menuStrip1";
             // 
-            // helpToolStripMenuItem
+            // fileToolStripMenuItem
             // 
-            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem,
-            this.exitToolStripMenuItem,
-            this.exitToolStripMenuItem1});
-            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
-            this.helpToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
-            this.helpToolStripMenuItem.Text = "File";
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.importCfgFileToolStripMenuItem,
+            this.exportCfgFileToolStripMenuItem,
+            this.exitToolStripMenuItem});
+            this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+            this.fileToolStripMenuItem.Text = "File";
             // 
-            // aboutStormUSBEncoderConfiguratorToolStripMenuItem
+            // importCfgFileToolStripMenuItem
             // 
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem.Name = "aboutStormUSBEncoderConfiguratorToolStripMenuItem";
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem.Size = new System.Drawing.Size(153, 22);
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem.Text = "Import Cfg File";
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem.Click += new System.EventHandler(this.aboutStormUSBEncoderConfiguratorToolStripMenuItem_Click);
+            this.importCfgFileToolStripMenuItem.Name = "importCfgFileToolStripMenuItem";
+            this.importCfgFileToolStripMenuItem.Size = new System.Drawing.Size(153, 22);
+            this.importCfgFileToolStripMenuItem.Text = "Import Cfg File";
+            this.importCfgFileToolStripMenuItem.Click += new System.EventHandler(this.importCfgFileToolStripMenuItem_Click);
+            // 
+            // exportCfgFileToolStripMenuItem
+            // 
+            this.exportCfgFileToolStripMenuItem.Name = "exportCfgFileToolStripMenuItem";
+            this.exportCfgFileToolStripMenuItem.Size = new System.Drawing.Size(153, 22);
+            this.exportCfgFileToolStripMenuItem.Text = "Export Cfg File";
+            this.exportCfgFileToolStripMenuItem.Click += new System.EventHandler(this.exportCfgFileToolStripMenuItem_Click);
             // 
             // exitToolStripMenuItem
             // 
             this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
             this.exitToolStripMenuItem.Size = new System.Drawing.Size(153, 22);
-            this.exitToolStripMenuItem.Text = "Export Cfg File";
+            this.exitToolStripMenuItem.Text = "Exit";
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
             // 
-            // exitToolStripMenuItem1
+            // helpToolStripMenuItem
             // 
-            this.exitToolStripMenuItem1.Name = "exitToolStripMenuItem1";
-            this.exitToolStripMenuItem1.Size = new System.Drawing.Size(153, 22);
-            this.exitToolStripMenuItem1.Text = "Exit";
-            this.exitToolStripMenuItem1.Click += new System.EventHandler(this.exitToolStripMenuItem1_Click);
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem});
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.helpToolStripMenuItem.Text = "Help";
             // 
-            // helpToolStripMenuItem1
+            // aboutStormUSBEncoderConfiguratorToolStripMenuItem
             // 
-            this.helpToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem1});
-            this.helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
-            this.helpToolStripMenuItem1.Size = new System.Drawing.Size(44, 20);
-            this.helpToolStripMenuItem1.Text = "Help";
-            // 
-            // aboutStormUSBEncoderConfiguratorToolStripMenuItem1
-            // 
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem1.Name = "aboutStormUSBEncoderConfiguratorToolStripMenuItem1";
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem1.Size = new System.Drawing.Size(260, 22);
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem1.Text = "About Keypad Configuration Utility";
-            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem1.Click += new System.EventHandler(this.aboutStormUSBEncoderConfiguratorToolStripMenuItem1_Click);
+            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem.Name = "aboutStormUSBEncoderConfiguratorToolStripMenuItem";
+            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem.Text = "About Keypad Configuration Utility";
+            this.aboutStormUSBEncoderConfiguratorToolStripMenuItem.Click += new System.EventHandler(this.aboutStormUSBEncoderConfiguratorToolStripMenuItem_Click);
             // 
             // statusStrip1
             // 
@@ -1378,8 +1378,8 @@ namespace dalleno {
 
         }
         private MenuStrip menuStrip1;
+        private ToolStripMenuItem importCfgFileToolStripMenuItem;
         private ToolStripMenuItem aboutStormUSBEncoderConfiguratorToolStripMenuItem;
-        private ToolStripMenuItem aboutStormUSBEncoderConfiguratorToolStripMenuItem1;
         private StatusStrip statusStrip1;
         private RichTextBox richTextBox1;
         private OpenFileDialog openFileDialogBrowse;
@@ -1393,7 +1393,7 @@ namespace dalleno {
         public delegate void ComboTextCallback(object obj, ComboBox cBox, int type, int sel_index, string str);
         
 
-        private void aboutStormUSBEncoderConfiguratorToolStripMenuItem1_Click(object sender, EventArgs e) {
+        private void aboutStormUSBEncoderConfiguratorToolStripMenuItem_Click(object sender, EventArgs e) {
             about aboutForm = new about();
             // The new window opens with its top-left corner at this form's top-left corner. It is
             // shown modeless and has no owner.
@@ -1440,7 +1440,7 @@ namespace dalleno {
         /// Same shutdown order as the Exit button: release the HID handle first, then end the
         /// application.
         /// </summary>
-        private unsafe void exitToolStripMenuItem1_Click(object sender, EventArgs e) {
+        private unsafe void exitToolStripMenuItem_Click(object sender, EventArgs e) {
             if (Module1.hid_handle != null) {
                 Module1.hid_exit_safely(Module1.hid_handle);
             }

@@ -101,7 +101,7 @@ public class FirmwareTests : EncoderTest
 			selectProduct choice = new selectProduct();
 			Call(choice, "selectProduct_Load");
 			CheckBox product450 = Get<CheckBox>(choice, "checkBox450"), product450i = Get<CheckBox>(choice, "checkBox450i");
-			Button ok = Get<Button>(choice, "buttonClose");
+			Button ok = Get<Button>(choice, "buttonOK");
 			product450.Checked = product450i.Checked = true;
 			product450.Checked = false;
 			Assert.True(ok.Enabled);

@@ -12,7 +12,7 @@ namespace dalleno
 		private Label label1;
 		private CheckBox checkBox450;
 		private CheckBox checkBox450i;
-		private Button buttonClose;
+		private Button buttonOK;
 		private Button buttonCancel;
 		private IContainer components;
 		public selectProduct()
@@ -22,10 +22,9 @@ namespace dalleno
 
 		private void ReleaseResources()
 		{
-			IContainer container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 
@@ -34,7 +33,7 @@ namespace dalleno
 			this.label1 = new Label();
 			this.checkBox450 = new CheckBox();
 			this.checkBox450i = new CheckBox();
-			this.buttonClose = new Button();
+			this.buttonOK = new Button();
 			this.buttonCancel = new Button();
 			base.SuspendLayout();
 			this.label1.AutoSize = true;
@@ -63,14 +62,14 @@ namespace dalleno
 			this.checkBox450i.Text = "450i USB Encoder\r\n";
 			this.checkBox450i.UseVisualStyleBackColor = true;
 			this.checkBox450i.CheckedChanged += new EventHandler(this.checkBox450i_CheckedChanged);
-			this.buttonClose.DialogResult = DialogResult.OK;
-			this.buttonClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 13.8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-			this.buttonClose.Location = new System.Drawing.Point(386, 276);
-			this.buttonClose.Name = "buttonClose";
-			this.buttonClose.Size = new System.Drawing.Size(141, 45);
-			this.buttonClose.TabIndex = 3;
-			this.buttonClose.Text = "OK";
-			this.buttonClose.UseVisualStyleBackColor = true;
+			this.buttonOK.DialogResult = DialogResult.OK;
+			this.buttonOK.Font = new System.Drawing.Font("Microsoft Sans Serif", 13.8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.buttonOK.Location = new System.Drawing.Point(386, 276);
+			this.buttonOK.Name = "buttonOK";
+			this.buttonOK.Size = new System.Drawing.Size(141, 45);
+			this.buttonOK.TabIndex = 3;
+			this.buttonOK.Text = "OK";
+			this.buttonOK.UseVisualStyleBackColor = true;
 			this.buttonCancel.DialogResult = DialogResult.Cancel;
 			this.buttonCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 13.8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.buttonCancel.Location = new System.Drawing.Point(386, 201);
@@ -79,12 +78,12 @@ namespace dalleno
 			this.buttonCancel.TabIndex = 4;
 			this.buttonCancel.Text = "Cancel";
 			this.buttonCancel.UseVisualStyleBackColor = true;
-			this.buttonCancel.Click += new EventHandler(this.button2_Click);
+			this.buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(581, 349);
 			base.Controls.Add(this.buttonCancel);
-			base.Controls.Add(this.buttonClose);
+			base.Controls.Add(this.buttonOK);
 			base.Controls.Add(this.checkBox450i);
 			base.Controls.Add(this.checkBox450);
 			base.Controls.Add(this.label1);
@@ -102,28 +101,23 @@ namespace dalleno
 		/// </summary>
 		public int GetResult()
 		{
-			bool @checked = this.checkBox450.Checked;
-			checked
+			int result;
+			if (this.checkBox450.Checked)
 			{
-				int result;
-				if (@checked)
+				result = 0;
+			}
+			else
+			{
+				if (this.checkBox450i.Checked)
 				{
-					result = 0;
+					result = 1;
 				}
 				else
 				{
-					@checked = this.checkBox450i.Checked;
-					if (@checked)
-					{
-						result = 1;
-					}
-					else
-					{
-						result = 2;
-					}
+					result = 2;
 				}
-				return result;
 			}
+			return result;
 		}
 
 		/// <summary>
@@ -148,10 +142,10 @@ namespace dalleno
 			// works.
 			this.checkBox450.Checked = false;
 			this.checkBox450i.Checked = false;
-			this.buttonClose.Enabled = false;
+			this.buttonOK.Enabled = false;
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void buttonCancel_Click(object sender, EventArgs e)
 		{
 			this.Close();
 		}
@@ -159,33 +153,25 @@ namespace dalleno
 		private void checkBox450_CheckedChanged(object sender, EventArgs e)
 		{
 			// OK is enabled while either box is ticked.
-			bool @checked = this.checkBox450.Checked || this.checkBox450i.Checked;
-			checked
+			if (this.checkBox450.Checked || this.checkBox450i.Checked)
 			{
-				if (@checked)
-				{
-					this.buttonClose.Enabled = true;
-				}
-				else
-				{
-					this.buttonClose.Enabled = false;
-				}
+				this.buttonOK.Enabled = true;
+			}
+			else
+			{
+				this.buttonOK.Enabled = false;
 			}
 		}
 
 		private void checkBox450i_CheckedChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.checkBox450.Checked || this.checkBox450i.Checked;
-			checked
+			if (this.checkBox450.Checked || this.checkBox450i.Checked)
 			{
-				if (@checked)
-				{
-					this.buttonClose.Enabled = true;
-				}
-				else
-				{
-					this.buttonClose.Enabled = false;
-				}
+				this.buttonOK.Enabled = true;
+			}
+			else
+			{
+				this.buttonOK.Enabled = false;
 			}
 		}
 

@@ -57,15 +57,9 @@ namespace dalleno
 		/// </summary>
 		private unsafe void StringToChar(string str, byte* character)
 		{
-			int num = 0;
-			if (0 < str.Length)
+			for (int num = 0; num < str.Length; num++)
 			{
-				do
-				{
-					((sbyte*)character)[num] = unchecked((sbyte)str[num]);
-					num++;
-				}
-				while (num < str.Length);
+				((sbyte*)character)[num] = unchecked((sbyte)str[num]);
 			}
 		}
 
@@ -262,19 +256,19 @@ namespace dalleno
 		/// </summary>
 		private string padHexStringValue(string hexString)
 		{
-			if (unchecked(hexString.Length) < 4)
+			if (hexString.Length < 4)
 			{
 				hexString = hexString.Insert(2, "000");
 			}
 			else
 			{
-				if (unchecked(hexString.Length) < 5)
+				if (hexString.Length < 5)
 				{
 					hexString = hexString.Insert(2, "00");
 				}
 				else
 				{
-					if (unchecked(hexString.Length) < 6)
+					if (hexString.Length < 6)
 					{
 						hexString = hexString.Insert(2, "0");
 					}
@@ -313,8 +307,7 @@ namespace dalleno
 			// The prefix is stripped and the value parsed as base 16. A value above FFFF or a
 			// non-hex string throws. That exception arrives in RunWorkerCompleted as e.Error and
 			// leaves the label unchanged.
-			uint deviceCount = Module1.BSL_NumOfUSBDevices(Convert.ToUInt16(firmware_upgrade.myVID.Replace("0x", ""), 16), Convert.ToUInt16(firmware_upgrade.myPID.Replace("0x", ""), 16));
-			e.Result = deviceCount;
+			e.Result = Module1.BSL_NumOfUSBDevices(Convert.ToUInt16(firmware_upgrade.myVID.Replace("0x", ""), 16), Convert.ToUInt16(firmware_upgrade.myPID.Replace("0x", ""), 16));
 		}
 
 		private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
@@ -337,7 +330,7 @@ namespace dalleno
 		{
 			if (e.Error == null && !e.Cancelled)
 			{
-				firmware_upgrade.numberOfUSBDevicesConnected = Convert.ToUInt32(e.Result.ToString());
+				firmware_upgrade.numberOfUSBDevicesConnected = (uint)e.Result;
 				string text = null;
 				// The buttons are enabled only while at least one device is counted.
 				if (firmware_upgrade.numberOfUSBDevicesConnected > 0u)
@@ -372,7 +365,6 @@ namespace dalleno
 
 		private void btnUpgrade_MouseClick(object sender, MouseEventArgs e)
 		{
-			new ComponentResourceManager(typeof(firmware_upgrade));
 			// Disabled before starting, because RunWorkerAsync on a busy worker throws.
 			this.btnUpgrade.Enabled = false;
 			this.statusBox.Text = "Starting\r\n";
@@ -463,9 +455,7 @@ namespace dalleno
 			// Registration needs the window handle, so it happens here. The first device scan
 			// starts only when registration returns 0.
 			base.OnHandleCreated(e);
-			IntPtr intPtr = this.Handle;
-			byte b = this.RegisterUSBDevice((HWND__*)intPtr.ToPointer());
-			if (b == 0)
+			if (this.RegisterUSBDevice((HWND__*)this.Handle.ToPointer()) == 0)
 			{
 				this.backgroundWorkerCheckDevice.RunWorkerAsync();
 			}
@@ -487,11 +477,7 @@ namespace dalleno
 			// Both handled event codes trigger the same rescan; all other codes are ignored.
 			if (m.Msg == 537)
 			{
-				int num;
-				checked
-				{
-					num = m.WParam.ToInt32();
-				}
+				int num = m.WParam.ToInt32();
 				if (num != 32768)
 				{
 					if (num == 32772)

@@ -19,7 +19,7 @@ internal class CRC : IDisposable
 
 	public ushort GetCrcValue()
 	{
-		return (ushort)this.crc;
+		return this.crc;
 	}
 
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -14,10 +14,9 @@ namespace dalleno
 
 		private void ReleaseResources()
 		{
-			IContainer container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 

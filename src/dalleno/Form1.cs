@@ -77,9 +77,8 @@ namespace dalleno {
         /// components is checked for null first, so disposal does nothing when no container exists.
         /// </summary>
         private void DisposeComponents() {
-            Container container = this.components;
-            if (container != null) {
-                container.Dispose();
+            if (this.components != null) {
+                this.components.Dispose();
             }
         }
         private Button button10;
@@ -344,8 +343,7 @@ namespace dalleno {
             My4way_layout layout4;
             // Any non-zero status aborts here, before an editor is created, so no editor is shown
             // with a key-code table the device status could not be read for.
-            int deviceStatus = GetDeviceStatusMessage();
-            if (deviceStatus != 0)
+            if (GetDeviceStatusMessage() != 0)
             {
                 MessageBox.Show("Load Table-Unable to get device status.." + Environment.NewLine, "Storm USB Encoder", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -355,8 +353,7 @@ namespace dalleno {
                 // These indices are positions in keypadTypeCbox's item list. 2, 5 and 8 are the
                 // "4W", "12W" and "16W Customised Table" entries, so reordering that list changes
                 // which editor opens.
-                int type = this.prev_keypadType_index;
-                switch (type)
+                switch (this.prev_keypadType_index)
                 {                   
                     // The 4-way editor reads keyCodeArray as (modifier, key) byte pairs: key n
                     // uses bytes 2(n-1) and 2(n-1)+1, so four keys use bytes 0 to 7.

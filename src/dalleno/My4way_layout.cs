@@ -77,8 +77,6 @@ namespace dalleno
 
 		private void selectCodeCbox_SelectionChangeCommitted(object sender, System.EventArgs e)
 		{
-			object selectedKeycode = selectCodeCbox.SelectedItem;
-
 			selectCodeCbox.Visible = false;
 
 			string keyCodeStr = null;
